@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class prix : MonoBehaviour {
+
+	public int pri;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class spawnsal : MonoBehaviour {
+    public GameObject[] mob;
+    public float taille;
+	// Use this for initialization
+	void Awake () {
+        GameObject nique = Instantiate(mob[0], transform.position, transform.rotation);
+        // Named model because Fixeplayer finds its AudioSource by that name.
+        nique.gameObject.name = "model";
+        nique.transform.lossyScale.Scale(new Vector3(taille, taille, taille));
+	}
+    void Start () {
+    }
+}

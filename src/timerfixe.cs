@@ -1,0 +1,52 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class timerfixe : MonoBehaviour {
+
+	public GameObject panelscore;
+	public Text remainTime;
+	public static bool goaction;
+	public static bool finish;
+	float s;
+	float t;
+	public static bool fuck;
+
+	// Use this for initialization
+	void Awake (){
+		finish = false;
+		fuck = false;
+	}
+	void Start () {
+		panelscore = GameObject.Find("Panelscore");
+		goaction = true;
+		t = 90f;
+	}
+
+	void Update () {
+		Debug.Log (fuck);
+		if (!finish) {
+			string forMinute = ((int)t / 60).ToString ("f0");
+			string forSecond = (t % 60).ToString ("f0");
+			remainTime.text = forMinute + ":" + forSecond;
+			if (!fuck && !option.pause) {
+				fuck = true;
+				StartCoroutine (decompte ());
+				t--;
+			}
+			if (t <= 0) {
+				remainTime.text = "result";
+				finish = true;
+				remainTime.fontSize = 25;
+				goaction = false;
+			 	panelscore.GetComponent<Animator> ().SetBool ("finish", true);
+			}
+		}
+
+	}
+
+	IEnumerator decompte(){
+		yield return new WaitForSecondsRealtime (1f);
+		fuck = false;
+	}
+}
