@@ -91,7 +91,7 @@ public class Notefloor : MonoBehaviour {
                 }
             }
         }
-        if ((Gym.GetComponent<sol>().Posture == sol.posture.Stand) && (reussite==false))
+        if ((Gym.GetComponent<sol>().Posture == sol.posture.Standing) && (reussite==false))
         {
             if ((nbvrille >= gameObject.GetComponent<exigence>().vr) && (nbsalto >= gameObject.GetComponent<exigence>().sa) && (Gym.GetComponent<sol>().land==true) && (nbsaltoar>= gameObject.GetComponent<exigence>().sar))
             {

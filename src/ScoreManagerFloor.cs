@@ -64,6 +64,7 @@ public class scoremanagerfloor : MonoBehaviour
 			score ();
 			last_bestscore = bestscore;
 			PlayerPrefs.SetInt ("best_score_floor", bestscore);
+			leadbordsol.AddNewScore(PlayerPrefs.GetString("name"), bestscore);
 			bestpoint.text = "best:" + PlayerPrefs.GetInt ("best_score_floor");
 	
 	}

@@ -21,7 +21,7 @@ public class ragdolsaut : MonoBehaviour {
 		else {
 			col.enabled = false;
 		}
-		if (GetComponentInParent<saut> ().Action == saut.action.atterit) {
+		if (GetComponentInParent<saut> ().Action == saut.action.reception) {
 			rb.isKinematic = true;}
 		else {
 			rb.isKinematic = false;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using UnityEngine.Purchasing;
 using UnityEngine.SocialPlatforms;
 
 public class scoremanager : MonoBehaviour
@@ -54,6 +53,7 @@ public class scoremanager : MonoBehaviour
         {
             last_bestscore = bestscore;
             PlayerPrefs.SetInt("best_score", bestscore);
+            leadbord.AddNewScore(PlayerPrefs.GetString("name"), bestscore);
             bestpoint.text = "best:" + PlayerPrefs.GetInt("best_score");
             score();
         }

@@ -1,13 +1,6 @@
 using UnityEngine;
 
 // to decect swipes for the mobile device
-public enum SwipeDirection
-{
-    /// <summary>
-    /// Bit flags, so one swipe can hold two directions, e.g. Up | Right = 6.
-    /// </summary>
-    None = 0, Left = 1, Right = 2, Up = 4, Down = 8
-}
 public class swipemobil : MonoBehaviour
 {
     private static swipemobil instance;
@@ -39,13 +32,13 @@ public class swipemobil : MonoBehaviour
                 // Decide if swiped in x
                 if (Mathf.Abs(Input.GetTouch(i).deltaPosition.x) > swiperesistancex)
                 {
-                    Direction |= (Input.GetTouch(i).deltaPosition.x > 0) ? SwipeDirection.Right : SwipeDirection.Left;
+                    Direction |= (Input.GetTouch(i).deltaPosition.x > 0) ? SwipeDirection.right : SwipeDirection.left;
                 }
 
                 // Decide if swiped in y
                 if (Mathf.Abs(Input.GetTouch(i).deltaPosition.y) > swiperesistancey)
                 {
-                    Direction |= (Input.GetTouch(i).deltaPosition.y > 0) ? SwipeDirection.Up : SwipeDirection.Down;
+                    Direction |= (Input.GetTouch(i).deltaPosition.y > 0) ? SwipeDirection.up : SwipeDirection.down;
                 }
             }
         }
