@@ -46,7 +46,8 @@ public static class Sol
 
     public static void Afficher()
     {
-        Jeu.sortie.WriteLine(Jeu.Lire("temps") + " | difficulty " + scoremanagerfloor.diff + ", execution " + scoremanagerfloor.exe
+        string temps = Jeu.Lire("temps");
+        Jeu.sortie.WriteLine((temps == "" ? Jeu.Lire("compte") : temps) + " | difficulty " + scoremanagerfloor.diff + ", execution " + scoremanagerfloor.exe
             + ", originality " + Jeu.Lire("originalite") + " = " + Jeu.Lire("scorer") + " | " + Jeu.Lire("exi") + ": " + Jeu.Lire("exigence"));
     }
 
@@ -54,10 +55,11 @@ public static class Sol
     public static void Jouer()
     {
         Jeu.Attendre(() => timer.goaction, 5);
-        Salto(2.5f);
+        Salto(1.78f);
         Jeu.Secondes(1);
         Afficher();
-        Jeu.sortie.WriteLine("challenge now " + PlayerPrefs.GetInt("Defi") + ", best " + PlayerPrefs.GetInt("best_score_floor"));
+        experience e = GameObject.Find("stat").GetComponent<experience>();
+        Jeu.sortie.WriteLine("challenge now " + PlayerPrefs.GetInt("Defi") + ", best " + PlayerPrefs.GetInt("best_score_floor") + ", exp " + e.exp + ", medals " + e.med);
     }
 
     // The run lasts course seconds; the tuck is held until the body has turned once.
@@ -73,6 +75,7 @@ public static class Sol
         Jeu.Images(5);
         Jeu.Lacher();
         g.SendMessage("impultiona");
+        Jeu.Attendre(() => s.Posture == sol.posture.OnAir, 1);
         float tourne = 0;
         Vector3 avant = g.transform.up;
         s.grou(true);
