@@ -148,6 +148,8 @@ public static class Jeu
         Jauge("puissance");
         Bouton("vriller"); Bouton("grouper");
         Script<swipemobil>(Objet("swipe"));
+        Menu.Salle();
+        Decor.Salle();
     }
 
     // A gymnast prefab: tagged "gym", a body, a voice, an animator that gets the animation events

@@ -18,7 +18,12 @@ public static class Menu
             Jeu.Script<experience>(stat, e => e.fond = fond);
         }
         Jeu.Script<changescene>(Jeu.Objet("menu"));
+        Services.Menu();
+        Decor.Menu();
     }
+
+    // The pause and the sounds in a play scene.
+    public static void Salle() { }
 
     public static void Afficher()
     {
