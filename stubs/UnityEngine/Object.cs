@@ -28,7 +28,9 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object o)
         {
             GameObject g = o as GameObject ?? (o as Component).gameObject;
-            g.transform.root.gameObject.kept = true;
+            // As in Unity, root objects only: on a child it warns and keeps nothing.
+            if (g.transform.parent != null) { Debug.Log("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
+            g.kept = true;
         }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
