@@ -168,6 +168,7 @@ public static class Jeu
             marche m = g.AddComponent<marche>();
             m.perso = voix; m.pas = new AudioClip("pas", 0.2f); m.atteri = new AudioClip("atteri", 0.8f);
             m.tremp = new AudioClip("tremp", 0.5f); m.Table = new AudioClip("table", 0.5f);
+            sonochute aie = g.AddComponent<sonochute>(); aie.tet = voix; aie.os = Sons("os", 2);
             Objet("corps", g.transform).AddComponent<SkinnedMeshRenderer>();
             foreach (string b in new[] { "Abdomen", "Bras", "Jambe" })
             {
