@@ -76,7 +76,13 @@ namespace UnityEngine
         public static void Separate(GameObject a, GameObject b) { Tell(a, "OnCollisionExit", new Collision(b)); Tell(b, "OnCollisionExit", new Collision(a)); }
         public static void Trigger(GameObject a, GameObject b) { Tell(a, "OnTriggerEnter", b.GetComponent<Collider>()); Tell(b, "OnTriggerEnter", a.GetComponent<Collider>()); }
         public static void Click(GameObject a) { Tell(a, "OnMouseDown", null); }
-        static void Tell(GameObject g, string m, object arg) { if (g.activeInHierarchy) g.SendMessage(m, arg); }
+        static void Tell(GameObject g, string m, object arg)
+        {
+            // Contacts and triggers come in a fixed step, where Time.deltaTime is the step.
+            float dt = Time.deltaTime;
+            if (m != "OnMouseDown") Time.deltaTime = step;
+            try { if (g.activeInHierarchy) g.SendMessage(m, arg); } finally { Time.deltaTime = dt; }
+        }
 
         internal static void Register(GameObject g)
         {
