@@ -16,7 +16,6 @@ public static class Barre
     public static void Construire()
     {
         Menu.Salle();
-        Decor.Salle();
         Jeu.Objet("Panelscore").AddComponent<Animator>();
         foreach (string n in new[] { "Bonus", "bestpoint", "scorer", "faultnote", "notediff" }) Jeu.Texte(n);
         Text temps = Jeu.Texte("temps");
@@ -39,6 +38,7 @@ public static class Barre
         spawn.transform.rotation = Quaternion.Euler(-90, 0, 0);   // the body's z runs from the feet to the hands
         Jeu.Script<spawnfixe>(spawn, s => s.mob = new[] { Personnage(haute, basse), Personnage(haute, basse) });
         if (!Jeu.moteur.Contains(Moteur)) Jeu.moteur.Add(Moteur);
+        Decor.Salle();
     }
 
     static GameObject Agres(string nom, Vector3 ou)

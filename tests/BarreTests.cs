@@ -219,6 +219,7 @@ public class BarreTests
     {
         Fixeplayer f = Entrer();
         Client().signedIn = false;
+        Client().scores.Clear();
         f.lacher();
         Jeu.Attendre(() => jamberecep.recep, 1);
         Jeu.Images(1);
