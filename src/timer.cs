@@ -60,6 +60,7 @@ public class timer : MonoBehaviour {
                 remainTime.fontSize = 25;
                 goaction = false;
                 panelscore.GetComponentInChildren<Animator>().SetBool("finish", true);
+                return;
             }
             // t = 80 shows as 1:20.
             string minut = ((int)t / 60).ToString("f0");
