@@ -1,5 +1,6 @@
 // Scene "sol", the floor challenge: the mat, the clock, the judges' scores and the requirement of
 // the chosen challenge; the gymnast is the character that spawn instantiates.
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,7 +16,7 @@ public static class Sol
         });
     }
 
-    // What the floor scenes share: the mat, the ground around it, the respawn spot, the clock and the scores.
+    // What the floor scenes share: the mat, the ground around it and the respawn spot.
     public static void Plateau(string respawn)
     {
         Jeu.Salle();
@@ -23,24 +24,36 @@ public static class Sol
         GameObject dehors = Jeu.Objet("dehors", null, "sol");
         Jeu.Objet(respawn).transform.position = new Vector3(0, 0, -5);
         Jeu.Appui(tapis, dehors, 12);
-        Jeu.Texte("Bonus");
+    }
+
+    // The clock and the judges' scores; scoremanagerfloor and timer read calculnote's Notefloor.
+    public static Notefloor Juges()
+    {
+        Text temps = Jeu.Texte("temps"), compte = Jeu.Texte("compte");
+        Jeu.Script<timer>(Jeu.Objet("horloge"), t => { t.remainTime = temps; t.compteText = compte; });
         foreach (string n in new[] { "bestpoint", "scorer", "faultnote", "notediff", "exigence", "originalite" }) Jeu.Texte(n);
+        Notefloor note = Jeu.Script<Notefloor>(Jeu.Objet("calculnote"));
+        Jeu.Script<scoremanagerfloor>(Jeu.Objet("juges"));
+        return note;
+    }
+
+    // The spot where spawn instantiates the chosen character (PlayerPrefs "mob").
+    public static void Depart(GameObject perso)
+    {
+        GameObject spawn = Jeu.Objet("spawn");
+        spawn.transform.position = new Vector3(0, 0, -5);
+        Jeu.Script<spawn>(spawn, s => s.mob = new[] { perso, perso });
     }
 
     public static void Construire()
     {
         Plateau("spawner");
-        Text temps = Jeu.Texte("temps"), compte = Jeu.Texte("compte");
-        Jeu.Script<timer>(Jeu.Objet("horloge"), t => { t.remainTime = temps; t.compteText = compte; });
+        GameObject note = Juges().gameObject;
         Jeu.Texte("exi");
-        GameObject note = Jeu.Objet("calculnote");
+        Jeu.Texte("Bonus");
         Jeu.Script<exigence>(note);
-        Jeu.Script<Notefloor>(note);
         Jeu.Script<notediff>(note);
-        Jeu.Script<scoremanagerfloor>(Jeu.Objet("juges"));
-        GameObject spawn = Jeu.Objet("spawn");
-        spawn.transform.position = new Vector3(0, 0, -5);
-        Jeu.Script<spawn>(spawn, s => s.mob = new[] { Personnage(), Personnage() });
+        Depart(Personnage());
         Jeu.hud = Afficher;
     }
 
@@ -62,25 +75,73 @@ public static class Sol
         Jeu.sortie.WriteLine("challenge now " + PlayerPrefs.GetInt("Defi") + ", best " + PlayerPrefs.GetInt("best_score_floor") + ", exp " + e.exp + ", medals " + e.med);
     }
 
-    // The run lasts course seconds; the tuck is held until the body has turned once.
+    // A front salto: the run lasts course seconds, a swipe up, the take-off, the tuck held for one turn.
     public static void Salto(float course)
     {
-        GameObject g = GameObject.FindWithTag("gym");
-        sol s = g.GetComponent<sol>();
+        Elan(course, 0, 100);
+        Envol("impultiona", 0, 360);
+    }
+
+    // A twisting double front salto: the twist held 1 s, then the tuck until the body has turned twice.
+    public static void Vrille(float course)
+    {
+        Elan(course, 0, 100);
+        Envol("impultiona", 1, 720);
+    }
+
+    // A round-off back flip: a swipe left, then the clip's events Flip (the half turn) and impultionflip.
+    public static void Rondade(float course)
+    {
+        Elan(course, -100, 0);
+        GameObject.FindWithTag("gym").SendMessage("Flip");
+        Jeu.Images(3);
+        Envol("impultionflip", 0, 360);
+    }
+
+    // The run, held course seconds (on a phone a touch is also mouse button 0), and the swipe that
+    // chooses the move.
+    public static void Elan(float course, float dx, float dy)
+    {
+        Input.SetMouseButton(0, true);
         Jeu.Toucher();
         Jeu.Secondes(course);
-        Jeu.Glisser(0, 100);
+        Jeu.Glisser(dx, dy);
         Jeu.Images(1);
         Jeu.Toucher();
         Jeu.Images(5);
         Jeu.Lacher();
-        g.SendMessage("impultiona");
-        Jeu.Attendre(() => s.Posture == sol.posture.OnAir, 1);
+        Input.SetMouseButton(0, false);
+    }
+
+    // The take-off event, the twist held vrille seconds, then the tuck until the body has turned by
+    // tours degrees in all, and the landing. The buttons call grou and vri on the gymnast's script.
+    public static void Envol(string evenement, float vrille, float tours)
+    {
+        GameObject g = GameObject.FindWithTag("gym");
+        g.SendMessage(evenement);
+        Jeu.Attendre(() => g.transform.position.y > 0.05f, 1);
         float tourne = 0;
         Vector3 avant = g.transform.up;
-        s.grou(true);
-        Jeu.Attendre(() => { tourne += Vector3.Angle(avant, g.transform.up); avant = g.transform.up; return tourne >= 360; }, 3);
-        s.grou(false);
-        Jeu.Attendre(() => s.Posture != sol.posture.OnAir, 3);
+        Func<bool> pose = () => g.transform.position.y <= 0.05f;
+        Func<bool> tour = () => { tourne += Vector3.Angle(avant, g.transform.up); avant = g.transform.up; return tourne >= tours || pose(); };
+        g.SendMessage("vri", true);
+        for (float t = 0; t < vrille && !pose(); t += Host.step) { Jeu.Images(1); tour(); }
+        g.SendMessage("vri", false);
+        g.SendMessage("grou", true);
+        Jeu.Attendre(tour, 3);
+        g.SendMessage("grou", false);
+        Jeu.Attendre(pose, 3);
+    }
+
+    // Runs off the mat onto the ground, then waits for the gymnast to be put back.
+    public static void Sortir()
+    {
+        GameObject g = GameObject.FindWithTag("gym");
+        Input.SetMouseButton(0, true);
+        Jeu.Toucher();
+        Jeu.Attendre(() => g.transform.position.z > 12, 10);
+        Jeu.Lacher();
+        Input.SetMouseButton(0, false);
+        Jeu.Secondes(3.5f);
     }
 }
