@@ -146,13 +146,13 @@ public class tutotramp : MonoBehaviour {
                     // Tucking cancels any twist, and twisting needs a salto swipe from the same
                     // bounce.
                     vriller = false;
-                    mytransform.Rotate(trans * 300f*Time.deltaTime, Space.Self);
+                    mytransform.Rotate(trans * 300f*Time.deltaTime, Space.World);
 
                 }
                 if (vriller && !grouper && salto==true)
                 {
                     
-                    transform.Rotate(0f,500f*Time.deltaTime, 0f, Space.World);
+                    transform.Rotate(0f,500f*Time.deltaTime, 0f, Space.Self);
 
                 }
                 if (rb.velocity.y <= 0f)
