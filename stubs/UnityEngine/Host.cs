@@ -68,8 +68,6 @@ namespace UnityEngine
             toDestroy.Clear();
             Input.EndFrame();
         }
-        public static void Frames(int n) { for (int i = 0; i < n && !Application.quit; i++) Frame(); }
-        public static void Seconds(float s) { Frames((int)Math.Round(s / step)); }
 
         // Contacts the host hands in: both bodies hear of them.
         public static void Contact(GameObject a, GameObject b) { Tell(a, "OnCollisionEnter", new Collision(b)); Tell(b, "OnCollisionEnter", new Collision(a)); }
@@ -165,8 +163,7 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour m, IEnumerator routine)
         {
-            Coroutine c = new Coroutine { owner = m };
-            c.steps.Push(routine);
+            Coroutine c = new Coroutine { owner = m, routine = routine };
             Advance(c);
             if (!c.done) routines.Add(c);
             return c;
@@ -175,10 +172,7 @@ namespace UnityEngine
         static bool Ready(Coroutine c)
         {
             if (c.owner == null || !c.owner.gameObject.activeInHierarchy) { c.done = true; return false; }
-            if (c.wait is WaitForSeconds) return Time.time >= c.until - 1e-4f;
-            if (c.wait is WaitForSecondsRealtime) return Time.realtimeSinceStartup >= c.until - 1e-4f;
-            if (c.wait is Coroutine) return ((Coroutine)c.wait).done;
-            return true;
+            return (c.realtime ? Time.realtimeSinceStartup : Time.time) >= c.until - 1e-4f;
         }
         static void Advance(Coroutine c)
         {
@@ -186,17 +180,11 @@ namespace UnityEngine
             current = c.owner;
             try
             {
-                while (c.steps.Count > 0)
-                {
-                    IEnumerator it = c.steps.Peek();
-                    if (!it.MoveNext()) { c.steps.Pop(); continue; }
-                    c.wait = it.Current;
-                    if (c.wait is IEnumerator) { c.steps.Push((IEnumerator)c.wait); continue; }
-                    if (c.wait is WaitForSeconds) c.until = Time.time + ((WaitForSeconds)c.wait).seconds;
-                    if (c.wait is WaitForSecondsRealtime) c.until = Time.realtimeSinceStartup + ((WaitForSecondsRealtime)c.wait).seconds;
-                    return;
-                }
-                c.done = true;
+                if (!c.routine.MoveNext()) { c.done = true; return; }
+                object w = c.routine.Current;
+                c.realtime = w is WaitForSecondsRealtime;
+                c.until = w is WaitForSeconds ? Time.time + ((WaitForSeconds)w).seconds
+                    : c.realtime ? Time.realtimeSinceStartup + ((WaitForSecondsRealtime)w).seconds : Time.time;
             }
             catch (Exception e) { c.done = true; errors.Add(e); Debug.Log(e); }
             finally { current = before; }
@@ -310,7 +298,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-        public static void LogError(object message) { Console.Error.WriteLine(message); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
@@ -337,8 +324,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { keys[key] = value; }
         public static void SetFloat(string key, float value) { keys[key] = value; }
         public static void SetString(string key, string value) { keys[key] = value; }
-        public static bool HasKey(string key) { return keys.ContainsKey(key); }
         public static void DeleteAll() { keys.Clear(); }
-        public static void Save() { }
     }
 }

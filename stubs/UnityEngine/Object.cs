@@ -166,10 +166,9 @@ namespace UnityEngine
     public class Coroutine
     {
         internal MonoBehaviour owner;
-        internal Stack<IEnumerator> steps = new Stack<IEnumerator>();
-        internal object wait;
+        internal IEnumerator routine;
         internal float until;
-        internal bool done;
+        internal bool realtime, done;
     }
 
     public class Transform : Component, IEnumerable
@@ -182,7 +181,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentT; } set { SetParent(value); } }
         public Transform root { get { return parentT == null ? this : parentT.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
         public void SetParent(Transform p, bool worldPositionStays = true)
@@ -211,7 +209,6 @@ namespace UnityEngine
             set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
@@ -243,7 +240,6 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         public bool interactable = true, blocksRaycasts = true;
-        public float alpha = 1;
     }
 
     [AttributeUsage(AttributeTargets.Field)]

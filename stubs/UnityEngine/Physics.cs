@@ -20,7 +20,7 @@ namespace UnityEngine
     {
         public Vector3 velocity, angularVelocity;
         public RigidbodyConstraints constraints;
-        public bool isKinematic, useGravity = true;
+        public bool isKinematic;
         public float mass = 1;
         public RigidbodyInterpolation interpolation;
         public CollisionDetectionMode collisionDetectionMode;
@@ -45,7 +45,7 @@ namespace UnityEngine
         internal void Step(float dt)
         {
             if (isKinematic) return;
-            if (useGravity) velocity += new Vector3(0, Physics.gravity.y * dt, 0);
+            velocity += new Vector3(0, Physics.gravity.y * dt, 0);
             RigidbodyConstraints c = constraints;
             if ((c & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0;
             if ((c & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0;
@@ -62,17 +62,12 @@ namespace UnityEngine
     public class Collider : Behaviour
     {
         public bool isTrigger;
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
     }
     public class BoxCollider : Collider
     {
         public Vector3 center, size = Vector3.one;
     }
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f, height = 2;
-    }
+    public class CapsuleCollider : Collider { }
 
     // Made by the host from the other object of a contact.
     public class Collision
@@ -94,8 +89,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public float distance;
-        public Vector3 point;
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics
@@ -127,7 +120,7 @@ namespace UnityEngine
                     if (!Slab(ray.origin.y, ray.direction.y, c.y, Math.Abs(h.y), ref near, ref far)) continue;
                     if (!Slab(ray.origin.z, ray.direction.z, c.z, Math.Abs(h.z), ref near, ref far)) continue;
                     best = near; found = true;
-                    hit = new RaycastHit { collider = b, distance = near, point = ray.origin + ray.direction * near };
+                    hit = new RaycastHit { collider = b, distance = near };
                 }
             }
             return found;

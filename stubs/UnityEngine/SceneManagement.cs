@@ -24,8 +24,5 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine
 {
-    public class AsyncOperation
-    {
-        public bool isDone { get { return true; } }
-    }
+    public class AsyncOperation { }
 }
