@@ -28,9 +28,7 @@ public static class Barre
 
     public static void Fixe()
     {
-        Jeu.Objet("salle").AddComponent<AudioSource>();
-        GameObject hall = Host.Prefab(() => { GameObject h = Jeu.Objet("gymnase"); h.AddComponent<AudioSource>(); return h; });
-        Jeu.Script<spawnsal>(Jeu.Objet("spawnsal"), s => { s.mob = new[] { hall }; s.taille = 1; });
+        Jeu.Gymnase();
         Jeu.Objet("tapis", null, "Tapis").AddComponent<BoxCollider>();
         GameObject haute = Agres("barre", new Vector3(0, 3.5f, 0)), basse = Agres("barreinf", new Vector3(0, 3.1f, -3.5f));
         GameObject spawn = Jeu.Objet("spawnfixe");

@@ -139,9 +139,7 @@ public static class Jeu
     // bar, the tuck and twist buttons and the swipe reader.
     public static void Salle()
     {
-        Objet("salle").AddComponent<AudioSource>();
-        GameObject hall = Host.Prefab(() => { GameObject h = Objet("gymnase"); h.AddComponent<AudioSource>(); return h; });
-        Script<spawnsal>(Objet("spawnsal"), s => { s.mob = new[] { hall }; s.taille = 1; });
+        Gymnase();
         Objet("debout");
         Objet("Animator", Objet("Panelscore").transform).AddComponent<Animator>();
         Jauge("puissancefond").gameObject.SetActive(true);
@@ -150,6 +148,14 @@ public static class Jeu
         Script<swipemobil>(Objet("swipe"));
         Menu.Salle();
         Decor.Salle();
+    }
+
+    // The crowd's sound ("salle") and the hall that spawnsal makes ("model").
+    public static void Gymnase()
+    {
+        Objet("salle").AddComponent<AudioSource>();
+        GameObject hall = Host.Prefab(() => { GameObject h = Objet("gymnase"); h.AddComponent<AudioSource>(); return h; });
+        Script<spawnsal>(Objet("spawnsal"), s => { s.mob = new[] { hall }; s.taille = 1; });
     }
 
     // A gymnast prefab: tagged "gym", a body, a voice, an animator that gets the animation events
