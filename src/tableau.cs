@@ -20,14 +20,17 @@ public abstract class tableau<T>
         return (i + 1) + ". " + PlayerPrefs.GetString(cle + "_name" + i) + " " + Score(i);
     }
 
-    // Inserts the score at its rank (after equal scores); when the table is full the last entry drops out.
+    // A name keeps one row with its best: a higher score moves that row up to its rank. A new name is
+    // ranked after equal scores; when the table is full the last entry drops out.
     public static void AddNewScore(string name, int score)
     {
-        int n = lenght, i = Math.Min(n, taille - 1);
-        if (n == taille && score <= Score(i)) return;
+        int n = lenght, i = 0;
+        while (i < n && PlayerPrefs.GetString(cle + "_name" + i) != name) i++;
+        if (i == taille) i--;
+        if (i < n && score <= Score(i)) return;
+        PlayerPrefs.SetInt(cle + "_n", Math.Max(n, i + 1));
         for (; i > 0 && Score(i - 1) < score; i--) Set(i, PlayerPrefs.GetString(cle + "_name" + (i - 1)), Score(i - 1));
         Set(i, name, score);
-        PlayerPrefs.SetInt(cle + "_n", Math.Min(n + 1, taille));
     }
 
     static int Score(int i) { return PlayerPrefs.GetInt(cle + "_score" + i); }

@@ -120,36 +120,43 @@ public class ServicesTests
         Assert.InRange(Advertisement.shown, min, max);
     }
 
-    // Each rise of the score during the routine is a new best and enters the table.
+    // A round, then a better one: the player keeps one row, with the better score.
     [Fact]
     public void Un_record_au_sol_entre_au_classement_et_s_affiche_au_menu()
     {
         Jeu.Demarrer();
         Jeu.Choisir("sol");
         Sol.Jouer();
-        int best = PlayerPrefs.GetInt("best_score_floor");
+        int premier = PlayerPrefs.GetInt("best_score_floor");
         Retour();
-        string[] lignes = Jeu.Lire("classementsol").Split('\n');
-        Assert.Equal(leadbordsol.lenght + 1, lignes.Length);
-        Assert.Equal("1. " + PlayerPrefs.GetString("name") + " " + best, lignes[0]);
+        Jeu.Choisir("sol");
+        Jeu.Attendre(() => timer.goaction, 5);
+        Sol.Vrille(1.8f);
+        Jeu.Secondes(1);
+        int best = PlayerPrefs.GetInt("best_score_floor");
+        Assert.True(best > premier);
+        Retour();
+        Assert.Equal("1. " + PlayerPrefs.GetString("name") + " " + best + "\n", Jeu.Lire("classementsol"));
         Assert.Equal("", Jeu.Lire("classementsaut"));
         Assert.Equal("", Jeu.Lire("classementtrampo"));
         Assert.Empty(Host.errors);
     }
 
     // Ten places, best first, an equal score after the one already there, the lowest dropped when
-    // full; each table keeps its own entries.
+    // full; a name keeps one row, moved up by a higher score only; each table keeps its own entries.
     [Fact]
     public void Les_classements_gardent_les_dix_meilleurs_dans_l_ordre()
     {
         Jeu.Demarrer();
         int[] scores = { 30, 80, 10, 50, 80, 20, 90, 40, 70, 60, 5, 100 };
         for (int i = 0; i < scores.Length; i++) leadbord.AddNewScore("g" + i, scores[i]);
+        leadbord.AddNewScore("g6", 85);
+        leadbord.AddNewScore("g5", 75);
         leadboardtrampo.AddNewScore("t", 12);
         Retour();
         string[] lignes = Jeu.Lire("classementsaut").Split('\n');
-        Assert.Equal(new[] { "1. g11 100", "2. g6 90", "3. g1 80", "4. g4 80", "5. g8 70", "6. g9 60", "7. g3 50",
-            "8. g7 40", "9. g0 30", "10. g5 20", "" }, lignes);
+        Assert.Equal(new[] { "1. g11 100", "2. g6 90", "3. g1 80", "4. g4 80", "5. g5 75", "6. g8 70", "7. g9 60",
+            "8. g3 50", "9. g7 40", "10. g0 30", "" }, lignes);
         Assert.Equal("1. t 12\n", Jeu.Lire("classementtrampo"));
         Assert.Equal("", Jeu.Lire("classementsol"));
     }
