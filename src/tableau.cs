@@ -17,7 +17,7 @@ public abstract class tableau<T>
     // One line: rank, name and score, e.g. "1. ken 420".
     public static string GetPosition(int i)
     {
-        return (i + 1) + ". " + PlayerPrefs.GetString(cle + "_name" + i) + " " + Score(i);
+        return (i + 1) + ". " + Name(i) + " " + Score(i);
     }
 
     // A name keeps one row with its best: a higher score moves that row up to its rank. A new name is
@@ -25,14 +25,15 @@ public abstract class tableau<T>
     public static void AddNewScore(string name, int score)
     {
         int n = lenght, i = 0;
-        while (i < n && PlayerPrefs.GetString(cle + "_name" + i) != name) i++;
+        while (i < n && Name(i) != name) i++;
         if (i == taille) i--;
         if (i < n && score <= Score(i)) return;
         PlayerPrefs.SetInt(cle + "_n", Math.Max(n, i + 1));
-        for (; i > 0 && Score(i - 1) < score; i--) Set(i, PlayerPrefs.GetString(cle + "_name" + (i - 1)), Score(i - 1));
+        for (; i > 0 && Score(i - 1) < score; i--) Set(i, Name(i - 1), Score(i - 1));
         Set(i, name, score);
     }
 
+    static string Name(int i) { return PlayerPrefs.GetString(cle + "_name" + i); }
     static int Score(int i) { return PlayerPrefs.GetInt(cle + "_score" + i); }
 
     static void Set(int i, string name, int score)
