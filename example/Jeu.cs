@@ -155,7 +155,7 @@ public static class Jeu
     {
         Objet("salle").AddComponent<AudioSource>();
         GameObject hall = Host.Prefab(() => { GameObject h = Objet("gymnase"); h.AddComponent<AudioSource>(); return h; });
-        Script<spawnsal>(Objet("spawnsal"), s => { s.mob = new[] { hall }; s.taille = 1; });
+        Script<spawnsal>(Objet("spawnsal"), s => { s.mob = new[] { hall }; s.taille = 2; });
     }
 
     // A gymnast prefab: tagged "gym", a body, a voice, an animator that gets the animation events

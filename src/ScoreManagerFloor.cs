@@ -76,7 +76,7 @@ public class scoremanagerfloor : MonoBehaviour
 			});
 		} else {
 			Social.localUser.Authenticate ((bool succes) => {
-				;
+				if (succes) score ();
 			});
 		}
 

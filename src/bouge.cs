@@ -71,9 +71,11 @@ public class bouge : MonoBehaviour
             torse.GetComponent<BoxCollider>().enabled = false;
             bras.GetComponent<BoxCollider>().enabled = false;
             jambe.GetComponent<BoxCollider>().enabled = false;
+            jambeb.GetComponent<BoxCollider>().enabled = false;
             torse.GetComponent<Rigidbody>().isKinematic = true;
             bras.GetComponent<Rigidbody>().isKinematic = true;
             jambe.GetComponent<Rigidbody>().isKinematic = true;
+            jambeb.GetComponent<Rigidbody>().isKinematic = true;
         }
     }
     public void courbetteavant()

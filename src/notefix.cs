@@ -29,6 +29,9 @@ public class notefix : MonoBehaviour {
 	// Update is called once per frame
 	void FixedUpdate () {
 		if (!timerfixe.finish) {
+			if (Gym == null) {
+				Gym = GameObject.FindGameObjectWithTag ("gym");
+			}
 			a = bonus + 5;
 			if (bonus > 1) {
 				Bonus.enabled = true;
@@ -66,9 +69,6 @@ public class notefix : MonoBehaviour {
 				StopAllCoroutines ();
 				StartCoroutine (posh ());
 				addbonus = false;
-			}
-			if (Gym == null) {
-				Gym = GameObject.FindGameObjectWithTag ("gym");
 			}
 		}
 	}

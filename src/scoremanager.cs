@@ -19,7 +19,7 @@ public class scoremanager : MonoBehaviour
     public Text receptionnote;
 
     static Action<bool> rf = success => { };
-    static Action<bool> rg = succes => { };
+    static Action<bool> rg = succes => { if (succes) Social.ReportScore(bestscore, "YOUR_LEADERBOARD_ID", rf); };
 
     void Start()
     {

@@ -52,7 +52,7 @@ public class scoremanagerfixe : MonoBehaviour {
 			Social.ReportScore(bestscore,"LEADERBOARD_BAR_ID",(bool success)=>{});
 		}
 		else{
-			Social.localUser.Authenticate((bool succes)=>{});
+			Social.localUser.Authenticate((bool succes)=>{ if (succes) score(); });
 		}
 	}
 }

@@ -71,6 +71,7 @@ public class scoremanagertramp : MonoBehaviour {
         else
         {
             Social.localUser.Authenticate((bool succes) => {
+                if (succes) score();
             });
            
         }

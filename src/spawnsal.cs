@@ -8,7 +8,7 @@ public class spawnsal : MonoBehaviour {
         GameObject nique = Instantiate(mob[0], transform.position, transform.rotation);
         // Named model because Fixeplayer finds its AudioSource by that name.
         nique.gameObject.name = "model";
-        nique.transform.lossyScale.Scale(new Vector3(taille, taille, taille));
+        nique.transform.localScale = Vector3.Scale(nique.transform.localScale, new Vector3(taille, taille, taille));
 	}
     void Start () {
     }

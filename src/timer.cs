@@ -65,7 +65,7 @@ public class timer : MonoBehaviour {
             // t = 80 shows as 1:20.
             string minut = ((int)t / 60).ToString("f0");
             float v = t % 60;//somme restant en seconde
-            string sec = v.ToString("f0");
+            string sec = v.ToString("00");
             remainTime.text = minut + ":" + sec;// transforme en string le chiffre
             // Realtime waits keep ticking under timeScale 0, so the pause flag is what stops the
             // clock.

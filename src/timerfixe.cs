@@ -27,7 +27,7 @@ public class timerfixe : MonoBehaviour {
 		Debug.Log (fuck);
 		if (!finish) {
 			string forMinute = ((int)t / 60).ToString ("f0");
-			string forSecond = (t % 60).ToString ("f0");
+			string forSecond = (t % 60).ToString ("00");
 			remainTime.text = forMinute + ":" + forSecond;
 			if (!fuck && !option.pause) {
 				fuck = true;

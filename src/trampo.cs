@@ -111,7 +111,7 @@ public class trampo : MonoBehaviour {
                     anim.SetBool("groupe", false);
                     anim.SetBool("vrille", false);
                     anim.SetBool("pousse", true);
-                    rb.AddRelativeForce(mytransform.up * charge * 2f * Time.deltaTime, ForceMode.Impulse);
+                    rb.AddRelativeForce(Vector3.up * charge * 2f * Time.deltaTime, ForceMode.Impulse);
                     charge = 0f;
 
                     if (swipemobil.Instance.IsSwiping(SwipeDirection.right))
@@ -223,7 +223,7 @@ public class trampo : MonoBehaviour {
         anim.enabled = true;
         caps.enabled = true;
         rb.constraints = RigidbodyConstraints.None;
-        transform.rotation = Quaternion.Euler(0, (transform.rotation.y/Mathf.Abs(transform.rotation.y))*90, 0);
+        transform.rotation = Quaternion.Euler(0, Mathf.Sign(transform.rotation.y)*90, 0);
         
     }
 

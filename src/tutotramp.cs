@@ -103,7 +103,7 @@ public class tutotramp : MonoBehaviour {
                 anim.SetBool("pousse", true);
                 // Charge is zeroed right after, so only the first remonte step pushes. For
                 // example, charge 20 with a 0.02 s step gives an impulse of 0.8.
-                rb.AddRelativeForce(mytransform.up * charge * 2 * Time.deltaTime, ForceMode.Impulse);
+                rb.AddRelativeForce(Vector3.up * charge * 2 * Time.deltaTime, ForceMode.Impulse);
                 charge = 0f;
                 // A swipe also sets trans, the axis the tuck spins around in the air.
                 if (swipemobil.Instance.IsSwiping(SwipeDirection.right))
@@ -214,8 +214,8 @@ public class tutotramp : MonoBehaviour {
         anim.enabled = true;
         caps.enabled = true;
         rb.constraints = RigidbodyConstraints.None;
-        // The sign of the quaternion's y component picks a yaw of +90 or -90.
-        transform.rotation = Quaternion.Euler(0, (transform.rotation.y /Mathf.Abs(transform.rotation.y ))*90, 0);
+        // The sign of the quaternion's y component picks a yaw of +90 or -90 (zero counts as +).
+        transform.rotation = Quaternion.Euler(0, Mathf.Sign(transform.rotation.y)*90, 0);
     }
     /// <summary>
     /// Lb and Rb store the spin axis in trans and add a torque impulse around it.

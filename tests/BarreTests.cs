@@ -225,7 +225,7 @@ public class BarreTests
         Jeu.Images(1);
         Assert.Equal(60, PlayerPrefs.GetInt("best_score_bar"));
         Assert.True(Client().signedIn);
-        Assert.False(Client().scores.ContainsKey("LEADERBOARD_BAR_ID"));
+        Assert.Equal(60, Client().scores["LEADERBOARD_BAR_ID"]);
     }
 
     // A key pressed for one frame of the scripts.

@@ -16,6 +16,7 @@ public class DecorTests
         Assert.Same(mob[1].GetComponent<marche>().pas, g.GetComponent<marche>().pas);
         Assert.Equal(-5, g.transform.position.z, 3);
         Assert.NotNull(GameObject.Find("model").GetComponent<AudioSource>());
+        Assert.Equal(new Vector3(2, 2, 2), GameObject.Find("model").transform.localScale);
         Assert.Empty(Host.errors);
     }
 

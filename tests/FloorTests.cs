@@ -255,7 +255,7 @@ public class FloorTests
         Assert.Equal(-5f, g.transform.position.z);
         Jeu.Lacher();
         Jeu.Secondes(79.5f);
-        Assert.Equal("0:1", Jeu.Lire("temps"));
+        Assert.Equal("0:01", Jeu.Lire("temps"));
         Jeu.Secondes(1);
         Assert.Equal("result", Jeu.Lire("temps"));
         Assert.True(GameObject.Find("Panelscore").GetComponentInChildren<Animator>().GetBool("finish"));

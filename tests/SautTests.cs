@@ -204,7 +204,7 @@ public class SautTests
     [Theory]
     [InlineData(0, true, 270, true)]
     [InlineData(1000, true, 1000, false)]
-    [InlineData(0, false, 270, false)]
+    [InlineData(0, false, 270, true)]
     public void Un_meilleur_score_s_enregistre_et_se_rapporte_si_connecte(int ancien, bool connecte, int meilleur, bool rapporte)
     {
         Jeu.Demarrer();

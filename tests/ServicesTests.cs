@@ -64,7 +64,7 @@ public class ServicesTests
         Assert.Empty(Client().shown);
     }
 
-    // A new best while signed out asks to sign in (the stand-in signs in), and the next one is reported.
+    // A new best while signed out asks to sign in (the stand-in signs in), then it and the next one are reported.
     [Fact]
     public void Deconnecte_un_nouveau_record_demande_la_connexion()
     {
@@ -74,8 +74,8 @@ public class ServicesTests
         scoremanagerfloor.diff = 5; scoremanagerfloor.orgi = 1;
         Jeu.Images(1);
         Assert.Equal(5, PlayerPrefs.GetInt("best_score_floor"));
-        Assert.False(Client().scores.ContainsKey("YOUR_LEADERBOARD_ID"));
         Assert.True(Client().signedIn);
+        Assert.Equal(5, Client().scores["YOUR_LEADERBOARD_ID"]);
         scoremanagerfloor.diff = 7;
         Jeu.Images(1);
         Assert.Equal(7, Client().scores["YOUR_LEADERBOARD_ID"]);

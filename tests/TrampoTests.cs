@@ -9,7 +9,8 @@ using Xunit;
 public class TrampoTests
 {
     static GameObject Scene(string nom) { Jeu.Demarrer(); Jeu.Choisir(nom); return GameObject.FindWithTag("gym"); }
-    static GameObject Go() { GameObject g = Scene("trampo"); Jeu.Attendre(() => timertrampo.goaction, 5); return g; }
+    // The tutorial has no clock to wait for.
+    static GameObject Go(string nom = "trampo") { GameObject g = Scene(nom); Jeu.Attendre(() => nom == "tutotramp" || timertrampo.goaction, 5); return g; }
     // Over the bed (or beside it), tilted about its side axis, coming down.
     static void Poser(GameObject g, float y, float penche, float x = 0)
     {
@@ -99,6 +100,37 @@ public class TrampoTests
         Jeu.Secondes(0.2f);
         Assert.Equal("air", Phase(g));
         Assert.True(Vector3.Distance(new Vector3(0, 10, -39), g.transform.position) < 0.1f && Penche(g) < 0.1f && Mathf.Abs(g.transform.right.z) > 0.99f);
+        Assert.Empty(Host.errors);
+    }
+
+    // In both scenes: tilted, the bounce pushes along the body; facing ahead (the rotation's y is 0),
+    // a fall on the back comes back sideways.
+    [Theory]
+    [InlineData("trampo")]
+    [InlineData("tutotramp")]
+    public void Penche_le_rebond_pousse_le_long_du_corps(string nom)
+    {
+        GameObject g = Go(nom);
+        Poser(g, 9, 40);
+        Jeu.Toucher();
+        Jeu.Attendre(() => Phase(g) == "remonte", 2);
+        Rigidbody rb = g.GetComponent<Rigidbody>();
+        Vector3 v = rb.velocity, haut = g.transform.up;
+        Jeu.Images(1);
+        Assert.True(Vector3.Angle(rb.velocity - v + 9.81f * 0.02f * Vector3.up, haut) < 1);
+    }
+
+    [Theory]
+    [InlineData("trampo")]
+    [InlineData("tutotramp")]
+    public void Face_en_avant_une_chute_sur_le_dos_revient_de_cote(string nom)
+    {
+        GameObject g = Go(nom);
+        Poser(g, 4.9f, 0);
+        g.transform.rotation = Quaternion.Euler(120, 0, 0);
+        Assert.True(Jeu.Attendre(() => !g.GetComponent<CapsuleCollider>().enabled, 2));
+        Jeu.Secondes(2.1f);
+        Assert.True(Mathf.Abs(g.transform.right.z) > 0.99f);
         Assert.Empty(Host.errors);
     }
 
@@ -219,7 +251,7 @@ public class TrampoTests
         Assert.Equal(Math.Max(meilleur, 50), PlayerPrefs.GetInt("best_score_tramp"));
         Assert.Equal(classes, leadboardtrampo.lenght);
         Assert.Equal(classes == 1, client.signedIn);
-        Assert.Empty(client.scores);
+        Assert.Equal(classes == 1, client.scores.ContainsKey("LEADERBOARD_ID_PLACEHOLDER"));
     }
 
     [Fact]
