@@ -241,7 +241,7 @@ public class sol : MonoBehaviour
             anim.Play("Default_Take");
             grouper = false;
             vriller = false;
-           rb.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+           rb.constraints = RigidbodyConstraints.FreezeAll;
         }
     }
     private void OnCollisionEnter(Collision other)
@@ -271,7 +271,7 @@ public class sol : MonoBehaviour
                 salle.PlayOneShot(chahut[Random.Range(7, 13)]);
                 caps.enabled = false;
                 scoremanagerfloor.exe -= 75;
-                rb.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                rb.constraints = RigidbodyConstraints.FreezeAll;
                 longueur = 0;
                 anim.enabled = false;
                 
@@ -291,7 +291,7 @@ public class sol : MonoBehaviour
             salle.PlayOneShot(chahut[Random.Range(7, 13)]);
             
             anim.enabled = false;
-            rb.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+            rb.constraints = RigidbodyConstraints.FreezeAll;
 
             StartCoroutine(pish());
             StartCoroutine(clignote());

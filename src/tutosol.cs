@@ -102,7 +102,7 @@ public class tutosol : MonoBehaviour {
                 debout.rotation = Quaternion.Euler(0, transform.eulerAngles.y, 0);
                 myTransform.rotation = Quaternion.Slerp(myTransform.rotation, debout.rotation, 1f);
 
-                rb.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationY;
+                rb.constraints = RigidbodyConstraints.FreezeRotation;
 
                 if (Tourne)
                 {
