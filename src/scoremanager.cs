@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 using UnityEngine.SocialPlatforms;
 
 public class scoremanager : MonoBehaviour
@@ -17,9 +16,6 @@ public class scoremanager : MonoBehaviour
     public Text re;
     public Text Exigence;
     public Text receptionnote;
-
-    static Action<bool> rf = success => { };
-    static Action<bool> rg = succes => { if (succes) Social.ReportScore(bestscore, "YOUR_LEADERBOARD_ID", rf); };
 
     void Start()
     {
@@ -63,11 +59,11 @@ public class scoremanager : MonoBehaviour
     {
         if (Social.localUser.authenticated)
         {
-            Social.ReportScore(bestscore, "YOUR_LEADERBOARD_ID", rf);
+            Social.ReportScore(bestscore, "YOUR_LEADERBOARD_ID", (bool success) => { });
         }
         else
         {
-            Social.localUser.Authenticate(rg);
+            Social.localUser.Authenticate((bool succes) => { if (succes) score(); });
         }
     }
 }

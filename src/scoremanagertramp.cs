@@ -16,9 +16,6 @@ public class scoremanagertramp : MonoBehaviour {
     public Text re;
     public Text Exigence;
     
-    static System.Action<bool> rn;
-    static System.Action<bool> ro;
-    
     // Use this for initialization
     void Start ()
     {
