@@ -9,7 +9,7 @@ public class exigence : MonoBehaviour
 	public int sar;
 	public defi Defi;
 	public int queldefi;
-	public UnityEngine.UI.Text exi;
+	public Text exi;
 
 	// Use this for initialization
 	void Start()
@@ -17,7 +17,7 @@ public class exigence : MonoBehaviour
 
 		queldefi = PlayerPrefs.GetInt("Defi");
 
-		exi = GameObject.Find("exi").GetComponent<UnityEngine.UI.Text>();
+		exi = GameObject.Find("exi").GetComponent<Text>();
 	}
 
 	// Update is called once per frame

@@ -21,7 +21,7 @@ public class notediff : MonoBehaviour
     void Start()
     {
         Gym = GameObject.FindGameObjectWithTag("gym");
-        Bonus = GameObject.Find("Bonus").GetComponent<UnityEngine.UI.Text>();
+        Bonus = GameObject.Find("Bonus").GetComponent<Text>();
         bonus = 0;
         anglea = new Vector3(0, 1, 0);
         angleb = new Vector3(1, 0, 0);

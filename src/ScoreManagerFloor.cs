@@ -21,15 +21,15 @@ public class scoremanagerfloor : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		bestpoint = GameObject.Find ("bestpoint").GetComponent<UnityEngine.UI.Text> ();
-		scorer = GameObject.Find ("scorer").GetComponent<UnityEngine.UI.Text> ();
+		bestpoint = GameObject.Find ("bestpoint").GetComponent<Text> ();
+		scorer = GameObject.Find ("scorer").GetComponent<Text> ();
 
-		faute = GameObject.Find ("faultnote").GetComponent<UnityEngine.UI.Text> ();
-		difficult = GameObject.Find ("notediff").GetComponent<UnityEngine.UI.Text> ();
-        Exigence = GameObject.Find("exigence").GetComponent<UnityEngine.UI.Text>();
+		faute = GameObject.Find ("faultnote").GetComponent<Text> ();
+		difficult = GameObject.Find ("notediff").GetComponent<Text> ();
+        Exigence = GameObject.Find("exigence").GetComponent<Text>();
 
         last_bestscore = PlayerPrefs.GetInt("best_score_floor");
-        originalite = GameObject.Find("originalite").GetComponent<UnityEngine.UI.Text>();
+        originalite = GameObject.Find("originalite").GetComponent<Text>();
        
         orgi = 0;
         exe = 0;
