@@ -17,7 +17,7 @@ public class timer : MonoBehaviour {
     /// Tick gate shared by both phases: set while a tick coroutine waits, so each wait allows one
     /// decrement.
     /// </summary>
-    bool fuck;
+    bool attente;
     public Animator anim;
 	// Use this for initialization
 	void Start () {
@@ -32,9 +32,9 @@ public class timer : MonoBehaviour {
         {
             string compt = tf.ToString("f0");
             compteText.text = compt;
-            if (!fuck)
+            if (!attente)
             {
-                fuck = true;
+                attente = true;
                 StartCoroutine(decompta());
                 // From 3.5 in 0.5 steps every half second: GO shows at 0 and the label is
                 // destroyed at -0.5.
@@ -69,9 +69,9 @@ public class timer : MonoBehaviour {
             remainTime.text = minut + ":" + sec;// transforme en string le chiffre
             // Realtime waits keep ticking under timeScale 0, so the pause flag is what stops the
             // clock.
-            if (!fuck && !option.pause)
+            if (!attente && !option.pause)
             {
-                fuck = true;
+                attente = true;
                 StartCoroutine(decompte());
                 t--;
             }
@@ -88,11 +88,11 @@ public class timer : MonoBehaviour {
     IEnumerator decompte()
     {
         yield return new WaitForSecondsRealtime(1);
-        fuck = false;
+        attente = false;
     }
     IEnumerator decompta()
     {
         yield return new WaitForSecondsRealtime(.5f);
-        fuck = false;
+        attente = false;
     }
 }

@@ -10,12 +10,12 @@ public class timerfixe : MonoBehaviour {
 	public static bool finish;
 	float s;
 	float t;
-	public static bool fuck;
+	public static bool attente;
 
 	// Use this for initialization
 	void Awake (){
 		finish = false;
-		fuck = false;
+		attente = false;
 	}
 	void Start () {
 		panelscore = GameObject.Find("Panelscore");
@@ -24,13 +24,13 @@ public class timerfixe : MonoBehaviour {
 	}
 
 	void Update () {
-		Debug.Log (fuck);
+		Debug.Log (attente);
 		if (!finish) {
 			string forMinute = ((int)t / 60).ToString ("f0");
 			string forSecond = (t % 60).ToString ("00");
 			remainTime.text = forMinute + ":" + forSecond;
-			if (!fuck && !option.pause) {
-				fuck = true;
+			if (!attente && !option.pause) {
+				attente = true;
 				StartCoroutine (decompte ());
 				t--;
 			}
@@ -47,6 +47,6 @@ public class timerfixe : MonoBehaviour {
 
 	IEnumerator decompte(){
 		yield return new WaitForSecondsRealtime (1f);
-		fuck = false;
+		attente = false;
 	}
 }

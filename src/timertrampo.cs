@@ -12,7 +12,7 @@ public class timertrampo : MonoBehaviour
 
     private bool finish;
     private bool Starts;
-    private bool fuck;
+    private bool attente;
     private float s;
     private float t ;
     private float tf;
@@ -35,9 +35,9 @@ public class timertrampo : MonoBehaviour
         {
             string second1 = tf.ToString("f0");
             compteText.text = second1;
-            if (!fuck )
+            if (!attente )
             {
-                fuck = true;
+                attente = true;
                 StartCoroutine(decompta());
                 tf -= 0.5f;
             }
@@ -61,9 +61,9 @@ public class timertrampo : MonoBehaviour
             string minuite = minuit.ToString("f0");
             string second = (t % 60).ToString("00");
             remainTime.text = minuite + ":" + second;
-            if (!fuck && !option.pause)
+            if (!attente && !option.pause)
             {
-                fuck = true;
+                attente = true;
                 StartCoroutine(decompte());
                 t--;
             }
@@ -82,11 +82,11 @@ public class timertrampo : MonoBehaviour
     IEnumerator decompte()
     {
         yield return new WaitForSecondsRealtime(1);
-        fuck = false;
+        attente = false;
     }
     IEnumerator decompta()
     {
         yield return new WaitForSecondsRealtime(0.5f);
-        fuck = false;
+        attente = false;
     }
 }
