@@ -15,7 +15,7 @@ public class PlayerCompetition : MonoBehaviour
 	private Rigidbody rb;
 	private Transform myTransform;
 	public SkinnedMeshRenderer corp;
-	public static bool isonair = false;
+	public static bool visible = false;
 	public static bool vriller;
 	public static bool grouper;
 	public bool flop;
@@ -277,7 +277,7 @@ public class PlayerCompetition : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// After 1.5 s, toggles body visibility every 0.2 s using the static isonair, until
+	/// After 1.5 s, toggles body visibility every 0.2 s using the static visible, until
 	/// StopAllCoroutines runs in Standing.
 	/// </summary>
 	IEnumerator clignote()
@@ -286,9 +286,9 @@ public class PlayerCompetition : MonoBehaviour
 		yield return new WaitForSeconds (1.5f);
 		while (true) 
 		{
-			corp.enabled = isonair;
+			corp.enabled = visible;
 			yield return new WaitForSeconds(0.2f);
-			isonair = !isonair;
+			visible = !visible;
 		}
 	}
 	/// <summary>

@@ -26,7 +26,7 @@ public class sol : MonoBehaviour
     public static bool Tourne;
     public static bool Tourned;
     public static bool dehors;
-    public static bool isonair = false;
+    public static bool visible = false;
     public bool land;
     public bool action;
     Transform debout;
@@ -305,9 +305,9 @@ public class sol : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
         while (true)
         {
-            corp.enabled = isonair;
+            corp.enabled = visible;
             yield return new WaitForSeconds(0.2f);
-            isonair = !isonair;
+            visible = !visible;
         }
     }
     IEnumerator pish()

@@ -14,7 +14,7 @@ public class tutosol : MonoBehaviour {
     Rigidbody rb;
     Transform myTransform;
     public SkinnedMeshRenderer corp;
-    public static bool isonair;
+    public static bool visible;
     public static bool vriller;
     public static bool grouper;
     public bool flop;
@@ -282,9 +282,9 @@ public class tutosol : MonoBehaviour {
         yield return new WaitForSeconds(1.5f);
         while (true)
         {
-            corp.enabled = isonair;
+            corp.enabled = visible;
             yield return new WaitForSeconds(0.2f);
-            isonair = !isonair;
+            visible = !visible;
         }
     }
     IEnumerator pish()
