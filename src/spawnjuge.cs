@@ -9,11 +9,11 @@ public class spawnjuge : MonoBehaviour {
     }
     
     void Start () {
-        GameObject pipiplayer = Instantiate(mob[0], transform.position, transform.rotation);
+        GameObject juge = Instantiate(mob[0], transform.position, transform.rotation);
         // Only prefabs with a jugetete child get the head rotation arf; others spawn unchanged.
-        if (pipiplayer.GetComponentInChildren<jugetete>())
+        if (juge.GetComponentInChildren<jugetete>())
         {
-            pipiplayer.GetComponentInChildren<jugetete>().rotationtete = arf;
+            juge.GetComponentInChildren<jugetete>().rotationtete = arf;
         }
     }
 }

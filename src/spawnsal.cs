@@ -5,10 +5,10 @@ public class spawnsal : MonoBehaviour {
     public float taille;
 	// Use this for initialization
 	void Awake () {
-        GameObject nique = Instantiate(mob[0], transform.position, transform.rotation);
+        GameObject salle = Instantiate(mob[0], transform.position, transform.rotation);
         // Named model because Fixeplayer finds its AudioSource by that name.
-        nique.gameObject.name = "model";
-        nique.transform.localScale = Vector3.Scale(nique.transform.localScale, new Vector3(taille, taille, taille));
+        salle.gameObject.name = "model";
+        salle.transform.localScale = Vector3.Scale(salle.transform.localScale, new Vector3(taille, taille, taille));
 	}
     void Start () {
     }
